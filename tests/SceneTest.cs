@@ -1,0 +1,47 @@
+using System;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>
+/// Each test starts from an empty scene and builds its objects in code, as a scene would hold them.
+/// </summary>
+public abstract class SceneTest
+{
+    protected SceneTest()
+    {
+        Engine.Reset();
+        PlayerPrefs.DeleteAll();
+        Player.score = 0;
+        Input.acceleration = new Vector3(0, 0, 0);
+    }
+
+    protected static T Make<T>(string name, float x = 0, float y = 0) where T : Component, new()
+    {
+        var gameObject = new GameObject(name);
+        gameObject.transform.position = new Vector3(x, y, 0);
+        gameObject.AddComponent<Collider2D>();
+        return gameObject.AddComponent<T>();
+    }
+
+    protected static GameObject Prefab<T>(string name) where T : Component, new()
+    {
+        var prefab = Engine.Prefab(name);
+        prefab.AddComponent<T>();
+        prefab.AddComponent<Collider2D>();
+        return prefab;
+    }
+
+    protected static void Play(float seconds)
+    {
+        for (int i = 0; i < Math.Round(seconds / 0.02f); i++)
+            Engine.Step(0.02f);
+    }
+
+    protected static GameObject[] Named(string name)
+    {
+        return Engine.Objects.Where(o => o.name == name).ToArray();
+    }
+}
