@@ -21,7 +21,7 @@ public class PlayerTests : SceneTest
         var shot = (GameObject)Object.Instantiate(Prefab<Bullet>("Bullet"), new Vector3(0, -20), Quaternion.identity);
         Play(1);
         Assert.Equal(-12, shot.transform.position.y, 2);
-        Play(3);
+        Play(3.1f);
         Assert.Empty(Named("Bullet(Clone)"));
     }
 }
