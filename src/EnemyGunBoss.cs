@@ -49,6 +49,7 @@ public class EnemyGunBoss : MonoBehaviour
         }
         if (lives <= 0)
         {
+            shop = true;
             // Saves the next level number before loading the scene at that build index.
             PlayerPrefs.SetInt("Lavel", lavel + 1);
             Application.LoadLevel(PlayerPrefs.GetInt("Lavel"));
@@ -65,5 +66,14 @@ public class EnemyGunBoss : MonoBehaviour
         yield return new WaitForSeconds(0.25f);
         gameObject.GetComponent<SpriteRenderer>().color = Color.white;
         StopCoroutine("Red");
+    }
+    void FireEnemyBullet()
+    {
+        GameObject player = GameObject.Find("Ship");
+        if (player != null)
+        {
+            GameObject bullet = (GameObject)Instantiate(EnemyBulletGo);
+            bullet.transform.position = transform.position;
+        }
     }
 }

@@ -45,6 +45,7 @@ public class Player : MonoBehaviour {
 		float j = transform.position.z;
 		Vector3 direction = new Vector3 (h, g, j);
 		Move (direction);
+		PlayerPrefs.SetInt("Score", score);
 
 		// Shot spawn points at the ship and 4 units either side, all at z 10.
 		pos= new Vector3(transform.position.x,transform.position.y,10);

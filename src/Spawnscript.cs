@@ -27,16 +27,15 @@ public class spawnScript : MonoBehaviour {
 			e2 = Instantiate (e,position,Quaternion.identity) as GameObject;
 			e2.transform.parent=transform;
 		}
-		// boss is set only inside AddBoss, so calls every 2 seconds before it runs can queue more
-		// than one.
+		// boss is set as AddBoss is queued, so only one is ever queued.
 		if (Player.score>=1000 && !boss) {
+			boss=true;
 			Invoke("AddBoss",2);
 			
 		}
 	}
 	void AddBoss(){
 		Debug.Log("+");
-			boss=true;
 			float min=transform.position.x-GetComponent<Renderer>().bounds.size.x/2;
 			float max=transform.position.x+GetComponent<Renderer>().bounds.size.x/2;
 			Vector2 position=new Vector2(Random.Range(min,max),transform.position.y);

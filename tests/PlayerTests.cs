@@ -24,4 +24,24 @@ public class PlayerTests : SceneTest
         Play(3.1f);
         Assert.Empty(Named("Bullet(Clone)"));
     }
+
+    [Fact]
+    public void KillScoreIsSavedAndTheResultScreenShowsIt()
+    {
+        Make<Player>("Ship", 0, -4);
+        var enemy = Make<EnemyZero>("Enemy", 0, 3);
+        enemy.lives = 1;
+        enemy.explosm = Prefab<Die>("Explosion");
+        Shoot(0, 3);
+        Engine.Step(0.02f);
+        Assert.Equal(10, PlayerPrefs.GetInt("Score"));
+
+        Engine.Reset();
+        var screen = Make<ManageBase>("Manage");
+        screen.text = Make<UnityEngine.UI.Text>("Score");
+        Engine.Step(0.02f);
+        Assert.Equal("10", screen.text.text);
+        screen.Reload();
+        Assert.Equal("0", Application.loadedLevelName);
+    }
 }

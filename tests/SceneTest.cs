@@ -15,6 +15,7 @@ public abstract class SceneTest
         Engine.Reset();
         PlayerPrefs.DeleteAll();
         Player.score = 0;
+        EnemyGunBoss.shop = false;
         Input.acceleration = new Vector3(0, 0, 0);
     }
 
@@ -23,6 +24,7 @@ public abstract class SceneTest
         var gameObject = new GameObject(name);
         gameObject.transform.position = new Vector3(x, y, 0);
         gameObject.AddComponent<Collider2D>();
+        gameObject.AddComponent<SpriteRenderer>();
         return gameObject.AddComponent<T>();
     }
 
@@ -32,6 +34,12 @@ public abstract class SceneTest
         prefab.AddComponent<T>();
         prefab.AddComponent<Collider2D>();
         return prefab;
+    }
+
+    /// <summary>A water shot, as Player.water() leaves it.</summary>
+    protected static GameObject Shoot(float x, float y)
+    {
+        return (GameObject)UnityEngine.Object.Instantiate(Prefab<Bullet>("Bullet"), new Vector3(x, y), Quaternion.identity);
     }
 
     protected static void Play(float seconds)
