@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -12,18 +13,32 @@ public abstract class SceneTest
 {
     protected SceneTest()
     {
+        Clean();
+    }
+
+    protected static void Clean()
+    {
         Engine.Reset();
         PlayerPrefs.DeleteAll();
         Player.score = 0;
+        Player.sos = 0;
+        Player.fire = 0;
         EnemyGunBoss.shop = false;
         Input.acceleration = new Vector3(0, 0, 0);
     }
 
-    protected static T Make<T>(string name, float x = 0, float y = 0) where T : Component, new()
+    /// <summary>A scene object with a trigger circle and nothing else.</summary>
+    protected static GameObject Thing(string name, float x = 0, float y = 0)
     {
         var gameObject = new GameObject(name);
         gameObject.transform.position = new Vector3(x, y, 0);
         gameObject.AddComponent<Collider2D>();
+        return gameObject;
+    }
+
+    protected static T Make<T>(string name, float x = 0, float y = 0) where T : Component, new()
+    {
+        var gameObject = Thing(name, x, y);
         gameObject.AddComponent<SpriteRenderer>();
         return gameObject.AddComponent<T>();
     }
@@ -51,5 +66,40 @@ public abstract class SceneTest
     protected static GameObject[] Named(string name)
     {
         return Engine.Objects.Where(o => o.name == name).ToArray();
+    }
+
+    protected static string[] Printed(Action action)
+    {
+        var was = Console.Out;
+        var output = new StringWriter();
+        Console.SetOut(output);
+        try
+        {
+            action();
+        }
+        finally
+        {
+            Console.SetOut(was);
+        }
+        return output.ToString().Split(Environment.NewLine, StringSplitOptions.RemoveEmptyEntries);
+    }
+
+    /// <summary>Looks at the scene in its Update: after the frame's contacts, before its removals.</summary>
+    protected class Probe : MonoBehaviour
+    {
+        public Func<object> look;
+        public object seen;
+
+        void Update()
+        {
+            seen = look();
+        }
+    }
+
+    protected static Probe Watch(Func<object> look)
+    {
+        var probe = new GameObject("Probe").AddComponent<Probe>();
+        probe.look = look;
+        return probe;
     }
 }
