@@ -28,7 +28,6 @@ namespace UnityEngine
         public static Vector2 operator *(Vector2 a, float d) => new Vector2(a.x * d, a.y * d);
         public static implicit operator Vector3(Vector2 v) => new Vector3(v.x, v.y, 0);
         public static implicit operator Vector2(Vector3 v) => new Vector2(v.x, v.y);
-        public override string ToString() => $"({x:F2}, {y:F2})";
     }
 
     public struct Vector3
@@ -46,15 +45,6 @@ namespace UnityEngine
 
         public Vector3(float x, float y) : this(x, y, 0)
         {
-        }
-
-        public Vector3 normalized
-        {
-            get
-            {
-                float length = (float)Math.Sqrt(x * x + y * y + z * z);
-                return length > 0 ? this * (1 / length) : new Vector3(0, 0, 0);
-            }
         }
 
         public static Vector3 Lerp(Vector3 a, Vector3 b, float t)
