@@ -5,16 +5,6 @@ using Xunit;
 
 public class EnemyTests : SceneTest
 {
-    static T Enemy<T>(float x, float y, int lives) where T : MonoBehaviour, new()
-    {
-        var enemy = Make<T>(typeof(T).Name, x, y);
-        dynamic fields = enemy;
-        fields.lives = lives;
-        fields.explosm = Prefab<Die>("Explosion");
-        fields.EnemyBulletGo = Prefab<EnemyBullet>("EnemyBullet");
-        return enemy;
-    }
-
     static void HitAndKill<T>(int score) where T : MonoBehaviour, new()
     {
         Clean();

@@ -43,10 +43,8 @@ public class LevelTests : SceneTest
     static string KillLevel<T>(int lives, System.Action<dynamic> set = null) where T : MonoBehaviour, new()
     {
         Clean();
-        var enemy = Make<T>("Enemy", 0, 0);
+        var enemy = Enemy<T>(0, 0, lives);
         dynamic fields = enemy;
-        fields.lives = lives;
-        fields.explosm = Prefab<Die>("Explosion");
         set?.Invoke(fields);
         Engine.Step(0.02f);
         fields.lives = 1;

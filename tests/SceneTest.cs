@@ -51,6 +51,17 @@ public abstract class SceneTest
         return prefab;
     }
 
+    /// <summary>An enemy of any of the enemy classes, with its lives and the prefabs it uses.</summary>
+    protected static T Enemy<T>(float x, float y, int lives) where T : MonoBehaviour, new()
+    {
+        var enemy = Make<T>(typeof(T).Name, x, y);
+        dynamic fields = enemy;
+        fields.lives = lives;
+        fields.explosm = Prefab<Die>("Explosion");
+        fields.EnemyBulletGo = Prefab<EnemyBullet>("EnemyBullet");
+        return enemy;
+    }
+
     /// <summary>A water shot, as Player.water() leaves it.</summary>
     protected static GameObject Shoot(float x, float y)
     {
