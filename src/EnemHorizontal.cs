@@ -18,6 +18,7 @@ public class EnemHorizontal : MonoBehaviour
     public int lavel;
     public int speed;
     public bool minibos;
+    bool dead;
     // Use this for initialization
     void Start()
     {
@@ -78,14 +79,15 @@ public class EnemHorizontal : MonoBehaviour
             // Ship contact loads scene 3, and the kill is still scored below.
             Application.LoadLevel("3");
         }
-        if (lives <= 0)
+        if (lives <= 0 && !dead)
         {
+            dead = true;
             // A kill awards 10 points, whether by bullets or by ship contact.
             Player.score = Player.score + 10;
 
             GameObject ExpToEnemy = Instantiate(explosm) as GameObject;
             ExpToEnemy.transform.position = gameObject.transform.position;
-            if (minibos == true)
+            if (minibos == true && names != "Ship")
             {
                 // Saves the next level number, then loads the scene at that build index.
                 PlayerPrefs.SetInt("Lavel", lavel + 1);

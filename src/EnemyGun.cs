@@ -17,6 +17,7 @@ public class EnemyGun : MonoBehaviour
     public int lives;
     public int rotation;
     public bool minibos;
+    bool dead;
     // Use this for initialization
     void Start()
     {
@@ -79,8 +80,9 @@ public class EnemyGun : MonoBehaviour
             // Ship contact loads scene 3.
             Application.LoadLevel("3");
         }
-        if (lives <= 0)
+        if (lives <= 0 && !dead)
         {
+            dead = true;
             GameObject ExpToEnemy = Instantiate(explosm) as GameObject;
             ExpToEnemy.transform.position = gameObject.transform.position;
             if (minibos == true)

@@ -18,6 +18,7 @@ public class EnemyGunBoss : MonoBehaviour
 
     public int lavel;
     public static bool shop;
+    bool dead;
     // Use this for initialization
     void Start()
     {
@@ -47,8 +48,9 @@ public class EnemyGunBoss : MonoBehaviour
             // Each hit scores 10.
             Player.score = Player.score + 10;
         }
-        if (lives <= 0)
+        if (lives <= 0 && !dead)
         {
+            dead = true;
             shop = true;
             // Saves the next level number before loading the scene at that build index.
             PlayerPrefs.SetInt("Lavel", lavel + 1);

@@ -17,6 +17,7 @@ public class EnemyMiniBoss : MonoBehaviour
     public int lives;
     public int speed;
     public bool minibos;
+    bool dead;
     // Use this for initialization
     void Start()
     {
@@ -56,14 +57,15 @@ public class EnemyMiniBoss : MonoBehaviour
             // Ship contact loads scene 3 and also scores the kill below.
             Application.LoadLevel("3");
         }
-        if (lives <= 0)
+        if (lives <= 0 && !dead)
         {
+            dead = true;
             Player.score = Player.score + 10;
             GameObject ExpToEnemy = Instantiate(explosm) as GameObject;
             ExpToEnemy.transform.position = gameObject.transform.position;
-            if (minibos == true)
+            if (minibos == true && names != "Ship")
             {
-                // Mini-boss death loads scene 2.
+                // A mini-boss shot down loads scene 2.
                 Application.LoadLevel("2");
             }
             Destroy(gameObject);

@@ -21,6 +21,7 @@ public class EnemyZero : MonoBehaviour {
 	public int lives;
 	public int speed;
 	public bool minibos;
+	bool dead;
 	// Use this for initialization
 	void Start () {
 		// Exactly 50 starting lives marks this instance as the mini boss; any other value never
@@ -54,14 +55,15 @@ public class EnemyZero : MonoBehaviour {
 		}
 		// Checked after both branches, so a ship collision (lives forced to 0) also scores and
 		// explodes.
-		if (lives <=0) {
+		if (lives <=0 && !dead) {
+			dead=true;
 			
 			Player.score+=10;
 			GameObject e=Instantiate(explosm) as GameObject;
 			e.transform.position=gameObject.transform.position;
 			
 			
-			if(minibos){
+			if(minibos && names!="Ship"){
 				Application.LoadLevel("2");
 			}
 			Destroy(gameObject);

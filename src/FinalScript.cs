@@ -21,6 +21,7 @@ public class FinalScript : MonoBehaviour {
 	public int lavel;
 	public int speed;
 	public bool minibos;
+	bool dead;
 	// Use this for initialization
 	void Start () {
 		// Only exactly 1000 starting lives makes this the boss that advances the saved level.
@@ -72,13 +73,14 @@ public class FinalScript : MonoBehaviour {
 			Application.LoadLevel("3");
 
 		}
-		if (lives <=0) {
+		if (lives <=0 && !dead) {
+			dead=true;
 			
 			Player.score+=10;
 			GameObject e=Instantiate(explosm) as GameObject;
 			e.transform.position=gameObject.transform.position;
 
-			if(minibos){
+			if(minibos && names!="Ship"){
 				// Saves lavel+1 and loads that build index, so lavel must be set per scene to its
 				// own index.
 				PlayerPrefs.SetInt("Lavel",lavel+1);

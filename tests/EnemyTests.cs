@@ -37,10 +37,10 @@ public class EnemyTests : SceneTest
         HitAndKill<EnemyGunBoss>(20);
     }
 
-    static void Crash<T>(string level, int score) where T : MonoBehaviour, new()
+    static void Crash<T>(string level, int score, int lives = 5) where T : MonoBehaviour, new()
     {
         Clean();
-        Enemy<T>(0, 0, 5);
+        Enemy<T>(0, 0, lives);
         Thing("Ship");
         Engine.Step(0.02f);
         Assert.Null(GameObject.Find("Ship"));
@@ -56,6 +56,10 @@ public class EnemyTests : SceneTest
         Crash<EnemHorizontal>("3", 10);
         Crash<FinalScript>("3", 10);
         Crash<EnemyGun>("3", 0);
+        Crash<EnemyZero>("44", 10, 50);
+        Crash<EnemyMiniBoss>("3", 10, 50);
+        Crash<EnemHorizontal>("3", 10, 50);
+        Crash<FinalScript>("3", 10, 1000);
     }
 
     /// <summary>Reaches the right edge (turning there within the frame), then goes back as far as x.</summary>
