@@ -17,7 +17,7 @@ public class Player : MonoBehaviour {
 	public GameObject des;
 	public int bullet;
 	public int wt;
-	float accestartY;
+	float startY;
 	public static int lives;
 	public static int score;
 	public Vector3 pos;
@@ -30,7 +30,7 @@ public class Player : MonoBehaviour {
 	void Start () 
 	{
 		// The starting height is the lowest the ship may go.
-		accestartY = transform.position.y;
+		startY = transform.position.y;
 		wt = 10;
 		// Lives reset to 10 on every scene load while score is restored from PlayerPrefs.
 		lives = 10;
@@ -40,10 +40,10 @@ public class Player : MonoBehaviour {
 	// Update is called once per frame
 	void Update ()
 	{
-		float h = Input.acceleration.x;
-		float g = Input.acceleration.y;
-		float j = transform.position.z;
-		Vector3 direction = new Vector3 (h, g, j);
+		float x = Input.acceleration.x;
+		float y = Input.acceleration.y;
+		float z = transform.position.z;
+		Vector3 direction = new Vector3 (x, y, z);
 		Move (direction);
 		PlayerPrefs.SetInt("Score", score);
 
@@ -70,7 +70,7 @@ public class Player : MonoBehaviour {
 		max.x = max.x + 19.225f;
 		min.x = min.x - 19.225f;
 		max.y = max.y + 20.225f;
-		min.y = accestartY;
+		min.y = startY;
 		Vector3 pos = transform.position;
 		pos += direction * speed * Time.deltaTime;
 		pos.x = Mathf.Clamp (pos.x, min.x, max.x);
