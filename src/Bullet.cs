@@ -18,10 +18,10 @@ public class Bullet : MonoBehaviour {
         this.transform.position = pos;
 
 
-        Vector2 downScreenMostPostion = new Vector3(1.0f, 20.0f);
+        Vector2 topScreenMostPosition = new Vector3(1.0f, 20.0f);
 
         // Removed once above y = 20, or after 4 seconds, whichever comes first.
-        if (this.transform.position.y > downScreenMostPostion.y)
+        if (this.transform.position.y > topScreenMostPosition.y)
         {
             Destroy(this.gameObject);
         }
