@@ -116,7 +116,7 @@ public class EnemHorizontal : MonoBehaviour
                 GameObject bullet = (GameObject)Instantiate(EnemyBulletGo);
                 // The bullet spawns 3 units below this enemy.
                 bullet.transform.position = new Vector2(transform.position.x, transform.position.y - 3);
-                Vector2 direction = player.transform.transform.position - bullet.transform.position;
+                Vector2 direction = player.transform.position - bullet.transform.position;
 
 
             }

@@ -90,7 +90,7 @@ public class EnemyMiniBoss : MonoBehaviour
                 GameObject bullet = (GameObject)Instantiate(EnemyBulletGo);
                 bullet.transform.position = transform.position;
                 // Points from the bullet to the ship's position at firing time.
-                Vector2 direction = player.transform.transform.position - bullet.transform.position;
+                Vector2 direction = player.transform.position - bullet.transform.position;
                 // The prefab must carry Bullet1, which moves the shot along this fixed direction.
                 bullet.GetComponent<Bullet1>().SetDirection(direction);
 
